@@ -20,11 +20,11 @@ public class RotatingAnimationDriver : FVRInteractiveObject
         base.UpdateInteraction(hand);
 
         Vector3 vectorFromTransformToHand = Vector3.ProjectOnPlane((hand.transform.position - rotatingTransform.position), GetAxisOfRotation());
-        Vector3 forwardOfRotatingTransform = Vector3.ProjectOnPlane(rotatingTransform.forward, GetAxisOfRotation());
+        Vector3 forwardOfRotatingTransform = Vector3.ProjectOnPlane(axis == AnimationAxis.x || axis == AnimationAxis.y ? rotatingTransform.forward : rotatingTransform.up, GetAxisOfRotation());
         float angle = SignedAngleBetween(forwardOfRotatingTransform, vectorFromTransformToHand, GetAxisOfRotation());
 
-        // The hand's offset from the forward direction is added each frame, so the transform turns
-        // toward the hand until forward points at it.
+        // The hand's offset from forward (from up around z, where forward is the axis) is added each
+        // frame, so the transform turns toward the hand until that direction points at it.
         currentAngle += angle;
 
         // Without clamping the angle can grow past the range, while the animation value stays

@@ -37,6 +37,7 @@ public class ModTests
     [Theory]
     [InlineData(AnimationAxis.x, 0, -1, 1, true, "(45, 0, 0)", 75f / 90)]
     [InlineData(AnimationAxis.y, 1, 0, 1, true, "(0, 45, 0)", 75f / 90)]
+    [InlineData(AnimationAxis.z, -1, 1, 0, true, "(0, 0, 45)", 75f / 90)]
     // Past maxAngle: clamped, the angle stops there; unclamped, it goes on while the value stays 1.
     [InlineData(AnimationAxis.y, 1, 0, 0, true, "(0, 60, 0)", 1)]
     [InlineData(AnimationAxis.y, 1, 0, 0, false, "(0, 90, 0)", 1)]
