@@ -47,8 +47,7 @@ public class RotatingAnimationDriver : FVRInteractiveObject
         // Sign comes from which side of the axis the cross product falls; Vector3.Angle alone is
         // always 0 to 180.
         float sign = Mathf.Sign(Vector3.Dot(n, Vector3.Cross(a, b)));
-        float signed_angle = angle * sign;
-        return signed_angle;
+        return angle * sign;
     }
 
     void UpdateAnimationChildren(float animationValue)
